@@ -32,7 +32,7 @@ public class GameTests {
 		}
 	}
 
-	// moves g to each x in turn, one frame each
+	// moves t to each x in turn, one frame each
 	static void Walk (Transform t, params float[] xs) {
 		foreach (var x in xs) {
 			t.position = new Vector3(x, 1, 0);
