@@ -139,6 +139,10 @@ public class GameTests {
 		Assert.InRange(rb.velocity.x, 2.9f, 3);
 		Run(1);
 		Assert.False(animator.GetBool("Moving"));
+		Walk(haydar.transform, 60);
+		Run(1, KeyCode.W);
+		Assert.False(animator.GetBool("Grounded") || animator.GetBool("Jumping"));
+		Walk(haydar.transform, 0, 0);
 		Run(1, KeyCode.W);
 		Assert.True(animator.GetBool("Jumping"));
 		var up = rb.velocity.y;

@@ -5,7 +5,7 @@ public class cercebe : MonoBehaviour
 {
 		public float x, y;
 
-		public cercebe ()
+		public void Awake ()
 		{
 				x = Screen.width;
 				y = Screen.height;

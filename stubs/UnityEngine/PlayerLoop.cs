@@ -22,6 +22,7 @@ namespace UnityEngine {
 			var scripts = objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var s in scripts) {
 				if (s.gameObject.activeSelf && started.Add(s)) {
+					Send(s, "Awake");
 					Send(s, "Start");
 				}
 			}

@@ -70,6 +70,13 @@ public class PlayerMovement : MonoBehaviour {
 		}
 	}
 	
+	void OnTriggerExit(Collider col) {
+		if (col.tag == "Ground") {
+			grounded = false;
+			animator.SetBool("Grounded", false);
+		}
+	}
+	
 	void OnCollisionStay(Collision col) {
 		string tag = col.gameObject.tag;
 		
