@@ -23,7 +23,7 @@ public class AtesEt : MonoBehaviour
 					if (zaman <= 0) {
 							zaman = 0;
 							firing = false;
-							(gameObject.GetComponent(typeof(Animator)) as Animator).SetBool("Firing",false);
+							GetComponent<Animator>().SetBool("Firing",false);
 					}
 
 				}
@@ -39,9 +39,9 @@ public class AtesEt : MonoBehaviour
 			
 				firing = true;
 				zaman = 0.2f;
-			(gameObject.GetComponent(typeof(Animator)) as Animator).SetBool("Firing",true);
+			GetComponent<Animator>().SetBool("Firing",true);
 				atesKlon = Instantiate (atesKopyalanacak, this.transform.position, this.transform.rotation)as GameObject;
-				atesKlon.gameObject.name = "ates";
+				atesKlon.name = "ates";
 				atesKlon.transform.LookAt (this.transform.position - this.transform.forward);
 				Destroy (atesKlon, 10);
 		}

@@ -32,7 +32,7 @@ public class CameraFollow : MonoBehaviour
 		}
 		public void sahneGecisi (int olay)
 		{
-				kamera = GameObject.Find ("Main Camera").GetComponent (typeof(Camera)) as Camera;
+				kamera = GameObject.Find ("Main Camera").GetComponent<Camera> ();
 				if (olay == 0) {
 						for (ZoomStep = 0; ZoomStep<100; ZoomStep++) {
 								kamera.orthographicSize = kamera.orthographicSize + 0.1f;

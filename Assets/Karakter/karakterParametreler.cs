@@ -23,7 +23,7 @@ public class karakterParametreler : MonoBehaviour
 
 		public void Start ()
 		{
-				render = GameObject.Find ("Kapı").gameObject.GetComponent (typeof(MeshRenderer)) as MeshRenderer;
+				render = GameObject.Find ("Kapı").GetComponent<MeshRenderer> ();
 				img1 = GameObject.Find ("mum1");
 				img2 = GameObject.Find ("mum2");
 				img3 = GameObject.Find ("mum3");

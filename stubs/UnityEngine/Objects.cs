@@ -43,15 +43,13 @@ namespace UnityEngine {
 			PlayerLoop.scene.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public Transform transform => GetComponent<Transform>();
 
 		public void SetActive (bool value) {
 			activeSelf = value;
 		}
 
-		public T GetComponent<T> () => (T)(object)GetComponent(typeof(T));
-		public Component GetComponent (Type type) => components.Find(type.IsInstanceOfType);
+		public T GetComponent<T> () => (T)(object)components.Find(c => c is T);
 
 		public T AddComponent<T> () where T : Component, new() {
 			var c = new T { gameObject = this };
