@@ -18,10 +18,9 @@ public class Ates : MonoBehaviour
 				this.transform.position = pos;
 
 				vel += 0.2f * Time.deltaTime;
-				var y = this.transform.position.y + -vel * 10 * Time.deltaTime;
 
 				var v3 = this.transform.position;
-				v3.y = y;
+				v3.y = this.transform.position.y - vel * 10 * Time.deltaTime;
 				this.transform.position = v3;
 		}
 

@@ -24,9 +24,8 @@ public class CameraFollow : MonoBehaviour
 
 				}
 				if (uzak) {
-						var newX = transform.position.x + (karakterPos.x - transform.position.x) / 50;
 						var v = transform.position;
-						v.x = newX;
+						v.x = transform.position.x + (karakterPos.x - transform.position.x) / 50;
 						transform.position = v;
 				}
 		}

@@ -22,14 +22,12 @@ public class cercebe : MonoBehaviour
 				y = Screen.height;
 				var frame = GameObject.Find ("cerceve");
 
-				var scaleX = x / 303;
 				var v3 = frame.transform.localScale;
-				v3.x = scaleX;
+				v3.x = x / 303;
 				frame.transform.localScale = v3;
 
-				var scaleY = y / 227;
 				var d3 = frame.transform.localScale;
-				d3.y = scaleY;
+				d3.y = y / 227;
 				frame.transform.localScale = d3;
 		}
 

@@ -23,18 +23,16 @@ public class kapı : MonoBehaviour
 		{
 				if (kapiAcik) {
 						if (kapi.transform.position.y < v.y + 4) {
-								var x = kapi.transform.position.y + 0.06f;
 								Vector3 pos = kapi.transform.position;
-								pos.y = x;
+								pos.y = kapi.transform.position.y + 0.06f;
 								kapi.transform.position = pos;
 						}
 				}
 				else
 				{
 						if (kapi.transform.position.y > v.y) {
-								var x = kapi.transform.position.y - 0.06f;
 								Vector3 pos = kapi.transform.position;
-								pos.y = x;
+								pos.y = kapi.transform.position.y - 0.06f;
 								kapi.transform.position = pos;
 						}
 				}

@@ -26,9 +26,8 @@ public class kapı2 : MonoBehaviour
 				{
 						if(kapi.transform.position.y<v.y+4)
 						{
-								var x = kapi.transform.position.y+0.06f;
 								var pos = kapi.transform.position;
-								pos.y = x;
+								pos.y = kapi.transform.position.y+0.06f;
 								kapi.transform.position = pos;
 						}
 				}
@@ -36,9 +35,8 @@ public class kapı2 : MonoBehaviour
 				{
 						if(kapi.transform.position.y>v.y)
 						{
-								var x = kapi.transform.position.y-0.06f;
 								Vector3 pos = kapi.transform.position;
-								pos.y = x;
+								pos.y = kapi.transform.position.y-0.06f;
 								kapi.transform.position = pos;
 						}
 				}

@@ -98,15 +98,13 @@ public class karakterParametreler : MonoBehaviour
 			
 				if (col.gameObject.name == "kalkan") {
 
-						var yValue = 0;
 						var v3 = GameObject.Find ("box").transform.position;
-						v3.y = yValue;
+						v3.y = 0;
 						GameObject.Find ("box").transform.position = v3;
 						kalkan = true;
 			
-						yValue = 100;
 						var vc3 = col.transform.position;
-						vc3.y = yValue;
+						vc3.y = 100;
 						col.transform.position = vc3;
 				}
 
